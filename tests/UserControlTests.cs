@@ -72,10 +72,7 @@ namespace sweet.stock.viewer.Tests
             Pump(() => box.Focused);
             Assert.False(Shown);
 
-            other.Focus();
-            box.Text = "60";
-            box.Focus();
-            Pump(() => Shown);
+            box.DataSource = new[] { new SuggestInfo { Code = "600000" } };
             Assert.Equal(new Point(15, 25 - box.AutoCompeleControl.Height), box.AutoCompeleControl.Location);
         }
 
