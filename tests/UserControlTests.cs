@@ -81,7 +81,6 @@ namespace sweet.stock.viewer.Tests
         {
             Show();
             var list = box.AutoCompeleControl;
-            box.DataSource = null;
             box.DataSource = new SuggestInfo[0];
             Assert.Empty(box.DataSource);
             Assert.False(Shown);
