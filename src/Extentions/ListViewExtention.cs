@@ -34,6 +34,7 @@ namespace sweet.stock.viewer.Extentions {
                 // ten pixels of padding.
                 listView.Columns.Add(p.Name, c, (int)Math.Ceiling(size.Width) + 10, HorizontalAlignment.Left, 0);
             }
+            graphics.Dispose();
 
             listView.BeginUpdate();
             foreach (var m in modelList) {
