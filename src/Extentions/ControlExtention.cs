@@ -10,12 +10,10 @@ namespace sweet.stock.viewer.Extentions {
         /// coordinates.
         /// </summary>
         public static Point PointToForm(this Control control) {
-            var c = control;
-            var f = c.FindForm();
+            var form = control.FindForm();
             // Location is relative to the parent, so the parent converts it to screen coordinates.
-            var s = c.Parent.PointToScreen(c.Location);
-            var p = f.PointToClient(s);
-            return p;
+            var screenLocation = control.Parent.PointToScreen(control.Location);
+            return form.PointToClient(screenLocation);
         }
     }
 }
