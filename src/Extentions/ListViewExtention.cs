@@ -75,7 +75,7 @@ namespace sweet.stock.viewer.Extentions {
                         var key = c.ToString();
                         // Rows are matched by the first property's text, and only the first match
                         // is updated when keys repeat.
-                        item = listView.Items.Find(key, false).FirstOrDefault() as ListViewItem;
+                        item = listView.Items.Find(key, false).FirstOrDefault();
                         if (item == null) {
                             item = listView.Items.Add(c.ToString(), c.ToString(), 1);
                         }

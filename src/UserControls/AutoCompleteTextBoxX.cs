@@ -24,7 +24,7 @@ namespace sweet.stock.viewer.UserControls
 
             GotFocus += (s, e) => { if (!string.IsNullOrEmpty(Text)) ShowList(); };
             LostFocus += (s, e) => CloseList();
-            ((Control)AutoCompeleControl).LostFocus += (s, e) => CloseList();
+            AutoCompeleControl.LostFocus += (s, e) => CloseList();
             SizeChanged += (s, e) => AutoCompeleControl.Width = Width;
         }
 
