@@ -17,11 +17,10 @@ namespace sweet.stock.viewer.UserControls
             // unchanged.
             set
             {
-                var this_list = AutoCompeleControl;
                 // Extension method from the imported extensions namespace, called even when value
                 // is null.
-                if (this_list != null && value.IsNotEmpty()) {
-                    this_list.ViewList(value);
+                if (AutoCompeleControl != null && value.IsNotEmpty()) {
+                    AutoCompeleControl.ViewList(value);
                     ShowList();
                 }
 
