@@ -35,17 +35,17 @@ namespace sweet.stock.viewer.UserControls
             if (form == null) return;
             // Screen position is needed to test room below; form client position is needed to
             // place the list.
-            var loc = this.Parent.PointToScreen(this.Location);
-            var pp = form.PointToClient(loc);
+            var screenLocation = this.Parent.PointToScreen(this.Location);
+            var formLocation = form.PointToClient(screenLocation);
 
             if (!form.Controls.Contains(AutoCompeleControl))
                 form.Controls.Add(AutoCompeleControl);
 
             // When the list would pass the bottom of the primary screen's working area, it opens
             // above the box instead.
-            if (loc.Y + this.Size.Height + AutoCompeleControl.Height > System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height)
-                AutoCompeleControl.Location = new System.Drawing.Point(pp.X, pp.Y - AutoCompeleControl.Height);
-            else AutoCompeleControl.Location = new System.Drawing.Point(pp.X, pp.Y + this.Size.Height);
+            if (screenLocation.Y + this.Size.Height + AutoCompeleControl.Height > System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height)
+                AutoCompeleControl.Location = new System.Drawing.Point(formLocation.X, formLocation.Y - AutoCompeleControl.Height);
+            else AutoCompeleControl.Location = new System.Drawing.Point(formLocation.X, formLocation.Y + this.Size.Height);
             // Keeps the list over sibling controls added to the form later.
             AutoCompeleControl.BringToFront();
         }
