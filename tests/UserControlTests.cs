@@ -17,8 +17,10 @@ namespace sweet.stock.viewer.Tests
         public UserControlTests()
         {
             var panel = new Panel { Location = new Point(5, 5), Size = new Size(250, 200) };
-            panel.Controls.Add(box);
+            // other comes first in tab order, so showing the form doesn't focus the box and queue
+            // a removal that could take away the list a test shows next.
             panel.Controls.Add(other);
+            panel.Controls.Add(box);
             form.Controls.Add(panel);
         }
 
